@@ -29,4 +29,9 @@ public class AdPayCallback : MonoBehaviour
         if (Adunion4Unity.Instance.isDebug)
             callback(Adunion4Unity.Instance.debugPayStr);
     }
+
+    public void OnPayResult(string result)
+    {
+        callback(result);
+    }
 }

@@ -31,4 +31,9 @@ public class AdVedioCallBack : MonoBehaviour {
             callback();
         }
     }
+
+    public void OnVideoCompleted(string type)
+    {
+        callback();
+    }
 }

@@ -36,21 +36,34 @@ public class Adunion4Unity
     private AndroidJavaClass mAndroidGameApiClass;
     private void Init()
     {
+        Debug.Log("+++ Init");
+        mActivity = new AndroidJavaClass(UnityPlayerName).GetStatic<AndroidJavaObject>("currentActivity");
+        mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+        mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
+        GameObject handler = new GameObject("Adunion4Unity");
+        handler.AddComponent<AdPayCallback>();
+        handler.AddComponent<AdVedioCallBack>();
+        SetHandleName(handler.name);
     }
 
     private void SetHandleName(string name)
     {     
+        mAndroidAdClass.CallStatic("setHandleName", name);
     }
 
     public void ShowBanner(string position)
     {
+        if (PlayerPrefs.GetInt("IS_ADS_FREE") == 1) return;
+        mAndroidAdClass.CallStatic("showBanner", position);
     }
     public void CloseBanner()
     {
+        mAndroidAdClass.CallStatic("closeBanner");
     }
 
     public void FbShare()
     {
+        mAndroidAdClass.CallStatic("fbShare");
     }
     public void SetAdFree()
     {
@@ -60,42 +73,56 @@ public class Adunion4Unity
 
     public void ShowFullScreenAd(string type)
     {
+        if (PlayerPrefs.GetInt("IS_ADS_FREE") == 1) return;
+        mAndroidAdClass.CallStatic("showFullScreenAd", type);
     }
 
     public void ShowVideoAd(string type)
     {
+        mAndroidAdClass.CallStatic("showVideoAd", type);
     }
 
     public void ExitGame()
     {
+        mAndroidAdClass.CallStatic("exitGame");
     }
 
     public void Pay(int payid)
     {
+        Pay(payid, "");
     }
 
     public void Pay(int payid, string payStr)
     {     
+        mAndroidPayClass.CallStatic("pay", payid, payStr);
     }
 
     public void ShowToast(string s)
     {
+        mAndroidAdClass.CallStatic("showToast", s);
     }
 
     public void Toast(string msg)
     {       
+        ShowToast(msg);
     }
 
     public void ShowVideoIcon(string imgName, string position, int x, int y, int w, int h, bool animation)
     {
+        isShowVideoIcon = true;
+        curIconName = imgName;
+        mAndroidAdClass.CallStatic("showVideoIcon", imgName, position, x, y, w, h, animation);
     }
     public void HiddenVideoIcon()
     {
+        isShowVideoIcon = false;
+        curIconName = "";
+        mAndroidAdClass.CallStatic("hiddenVideoIcon");
     }
 
     public bool CheckInVideoIconArea()
     {
-        return false;
+        return isShowVideoIcon && mAndroidAdClass.CallStatic<bool>("checkInVideoIconArea");
     }
 
     /// <summary>
@@ -103,7 +130,7 @@ public class Adunion4Unity
     /// </summary>
     public bool IsVideoReadyPlay()
         {
-            return false;
+            return mAndroidAdClass.CallStatic<bool>("isVideoReady");
         }
 
     /// <summary>

@@ -143,6 +143,7 @@ namespace UnityEngine.UI
 
         public void AndroidCallVideo()
         {
+            ShowAds(eMyAdsTypes.VIDEO, "video");
         }
     }
 }

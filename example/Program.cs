@@ -1,0 +1,44 @@
+// The engine's and the game's part: frames, key presses, touches, and the game's calls.
+using UnityEngine;
+using UnityEngine.UI;
+
+MyAdsManager ads = MyAdsManager.Instance;
+ads.SetCallback((type, shown) => Debug.Log("game: " + type + " shown " + shown));
+Engine.Frame(1);
+Debug.Log("game: banner loaded " + ads.IsAdsAvailable(eMyAdsTypes.BANNER, "home"));
+ads.RequestAds(eMyAdsTypes.BANNER, "home");
+ads.ShowAds(eMyAdsTypes.BANNER, "home");
+ads.HideAds(eMyAdsTypes.BANNER);
+ads.ShowAds(eMyAdsTypes.INTERSTITIAL, "levelend");
+ads.OnAdsRejected("1");
+ads.OnAdsCompleted("one");
+Input.Press(KeyCode.Escape);
+Engine.Frame(1);
+Engine.Frame(300);
+ads.AndroidCallVideo();
+ads.AndroidCallVideo();
+
+Adunion4Unity sdk = Adunion4Unity.Instance;
+AdPayCallback.Instance.SetCallback(result => Debug.Log("game: pay result " + result));
+AdVedioCallBack.Instance.SetCallback(() => Debug.Log("game: video watched, reward given"));
+sdk.ShowBanner("top");
+sdk.ShowBanner("bottom");
+sdk.CloseBanner();
+sdk.ShowFullScreenAd("pause");
+Debug.Log("game: video ready " + sdk.IsVideoReadyPlay());
+sdk.ShowVideoAd("coins");
+sdk.Pay(1);
+sdk.Pay(2, "100 gems");
+sdk.FbShare();
+sdk.ShowToast("saved");
+sdk.ShowVideoIcon("gift", "right", 10, 20, 50, 50, true);
+obey.quiet.ShowApi.touchX = 30; obey.quiet.ShowApi.touchY = 40;
+Debug.Log("game: touch in " + sdk.curIconName + " " + sdk.CheckInVideoIconArea());
+obey.quiet.ShowApi.touchX = 90;
+Debug.Log("game: touch in " + sdk.curIconName + " " + sdk.CheckInVideoIconArea());
+sdk.HiddenVideoIcon();
+sdk.SetAdFree();
+sdk.ShowBanner("top");
+sdk.ShowVideoAd("lives");
+sdk.CloseWindow();
+sdk.ExitGame();
