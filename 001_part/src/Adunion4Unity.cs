@@ -19,8 +19,8 @@ public class Adunion4Unity
 
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private readonly string AndroidPayClassName = "obey.quiet.PayApi";
-    private readonly string AdndroidAdPackageName = "obey.quiet.ShowApi";
-    private readonly string AdndroidGameApiPackageName = "com.page.biz.GameApi";
+    private readonly string AndroidAdClassName = "obey.quiet.ShowApi";
+    private readonly string AndroidGameApiClassName = "com.page.biz.GameApi";
     internal bool isDebug = false;
     internal string debugPayStr = "";
 
@@ -38,7 +38,7 @@ public class Adunion4Unity
     {
         Debug.Log("+++ Init");
         mActivity = new AndroidJavaClass(UnityPlayerName).GetStatic<AndroidJavaObject>("currentActivity");
-        mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+        mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
         mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
         GameObject handler = new GameObject("Adunion4Unity");
         handler.AddComponent<AdPayCallback>();
@@ -139,7 +139,7 @@ public class Adunion4Unity
     public void CloseWindow()
     {
         Debug.Log("+++ CloseWindow");
-        if (null == mAndroidGameApiClass) mAndroidGameApiClass = new AndroidJavaClass(AdndroidGameApiPackageName);
+        if (null == mAndroidGameApiClass) mAndroidGameApiClass = new AndroidJavaClass(AndroidGameApiClassName);
         if (null != mAndroidGameApiClass) mAndroidGameApiClass.CallStatic("removePage");
     }
 
